@@ -135,6 +135,7 @@ namespace Thrift.Transport
 
         public THttpClient(Uri uri) { _uri = uri; }
 
+        /// <summary>Milliseconds; 0 sets no timeout of its own.</summary>
         public int ConnectTimeout { get; set; }
 
         /// <summary>Sent as request headers of each call.</summary>
@@ -148,7 +149,10 @@ namespace Thrift.Transport
                 if (_inner == null)
                 {
                     _inner = new AT.Transport.Client.THttpTransport(_uri, new AT.TConfiguration(), CustomHeaders, null);
-                    _inner.ConnectTimeout = ConnectTimeout;
+                    if (ConnectTimeout > 0)
+                    {
+                        _inner.ConnectTimeout = ConnectTimeout;
+                    }
                 }
                 return _inner;
             }
