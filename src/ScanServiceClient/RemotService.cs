@@ -88,7 +88,7 @@ namespace ScanServiceClient
                             string postString = JsonHelper.JsonSerialization<examinfo>(examinfo);//对象转JSON字符串
                             Utils.ClientLog.Log.Info(postString);
                             string dataStr = CommUtils.EncodeBase64("UTF-8", postString);
-                            string postUrl = BaseAddress + "/" + PostInterFace + "/?data=" + dataStr + "&token=" + signStr;
+                            string postUrl = BaseAddress + "/" + PostInterFace + "/?data=" + Uri.EscapeDataString(dataStr) + "&token=" + signStr;
                             HttpClient client = new HttpClient();
                             var result = client.Create<string>(HttpMethod.POST, postUrl);
                             result.Send();
@@ -155,7 +155,7 @@ namespace ScanServiceClient
                         string dataStr = CommUtils.EncodeBase64("UTF-8", postString);
                         // Unlike the OSS path, there is no "/" between PostInterFace and "?data=",
                         // and the file bytes are sent in the request body.
-                        FyHttpPostFile fyHttp = new FyHttpPostFile(BaseAddress, PostInterFace + "?data=" + dataStr + "&token=" + signStr);
+                        FyHttpPostFile fyHttp = new FyHttpPostFile(BaseAddress, PostInterFace + "?data=" + Uri.EscapeDataString(dataStr) + "&token=" + signStr);
                         HttpStatusCode httpCode = fyHttp.postFile(scanImage.Name, scanImage.FileByteBuffer);
                         // This list collects names whose post did not return 200, the opposite of
                         // what UploadScanFileToOSS returns.

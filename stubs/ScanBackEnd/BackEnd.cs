@@ -3,7 +3,7 @@
 // arrives in memory and prints each request:
 // - the Thrift scan service at /tHomeworkScanServiceServlet, through the project's own
 //   THomeworkScanService.Processor;
-// - the post interface: any other POST, its Base64 JSON examinfo in the raw query's data value,
+// - the post interface: any other POST, its Base64 JSON examinfo in the query's data value,
 //   with or without a multipart file;
 // - the OSS object store: PUT keeps the bytes under the path, GET gives them back.
 // Start: dotnet run --project stubs/ScanBackEnd -- [port]   (port 18080 when none is given)
@@ -129,8 +129,7 @@ namespace ScanBackEnd
             {
                 return Objects.TryGetValue(path, out answer) ? 200 : 404;
             }
-            string query = request.RawUrl.Substring(request.RawUrl.IndexOf('?') + 1);
-            string data = query.Split('&').Where(p => p.StartsWith("data=")).Select(p => p.Substring(5)).FirstOrDefault();
+            string data = request.QueryString["data"];
             examinfo record;
             try
             {

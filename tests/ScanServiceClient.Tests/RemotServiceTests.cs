@@ -107,6 +107,7 @@ namespace ScanServiceClient.Tests
         public void UploadScanFileToOssStoresPostsAndMarksEachImageWithALocalFile()
         {
             TScanMetadata metadata = Batch();
+            metadata.ClassId = "三年级二班";
             TScanImage first = Image(metadata, metadata.BatchId + "-1.jpg", new byte[] { 1, 2 });
             TScanImage missing = Image(metadata, metadata.BatchId + "-2.jpg", null);
             TScanImage third = Image(metadata, metadata.BatchId + "-3.jpg", new byte[] { 3 });
@@ -120,7 +121,7 @@ namespace ScanServiceClient.Tests
                 string path = "/oss/T7/E5/" + image.Name;
                 examinfo record = Server.Records.Single(r => r.Guid == image.Id);
                 Assert.Equal("http://127.0.0.1:18091" + path, record.imageUri);
-                Assert.Equal(metadata.BatchId, record.Tag);
+                Assert.Equal((metadata.BatchId, "三年级二班"), (record.Tag, record.Classid));
                 Assert.Equal((1L, 0L), State(image));
             }
             Assert.Equal(new byte[] { 1, 2 }, Server.Objects["/oss/T7/E5/" + first.Name]);
@@ -132,6 +133,7 @@ namespace ScanServiceClient.Tests
         public void UploadScanFileGivesTheRefusedNamesAndMarksThePostedImages()
         {
             TScanMetadata metadata = Batch();
+            metadata.ClassId = "三年级二班";
             TScanImage empty = Image(metadata, metadata.BatchId + "-1.jpg", new byte[0]);
             TScanImage posted = Image(metadata, metadata.BatchId + "-2.jpg", new byte[] { 7, 8 });
             TScanImage missing = Image(metadata, metadata.BatchId + "-3.jpg", null);
@@ -140,7 +142,8 @@ namespace ScanServiceClient.Tests
 
             Assert.Equal(new[] { empty.Name }, refused);
             Assert.Equal(new byte[] { 7, 8 }, Server.Files[posted.Name]);
-            Assert.Equal("E5", Server.Records.Single(r => r.Guid == posted.Id).Examid);
+            examinfo record = Server.Records.Single(r => r.Guid == posted.Id);
+            Assert.Equal(("E5", "三年级二班"), (record.Examid, record.Classid));
             Assert.Equal((0L, 0L), State(empty));
             Assert.Equal((1L, 0L), State(posted));
             Assert.DoesNotContain(Server.Records, r => r.Guid == missing.Id);
