@@ -34,16 +34,14 @@ namespace ScanServiceClient
         {
             // Every call builds a new client and HTTP transport. Nothing is cached or reused
             // between calls.
-            string result = ClientFactory.CreateServiceUpload().uploadScanMetadata(tScanMetadata);
-            return result;
+            return ClientFactory.CreateServiceUpload().uploadScanMetadata(tScanMetadata);
         }
         /// <summary>
         /// 处理结束上传
         /// </summary>
         public static string EndUpload(string batch,int paperNum)
         {
-            string value = ClientFactory.CreateServiceUpload().endUpload(batch, paperNum);
-            return value;
+            return ClientFactory.CreateServiceUpload().endUpload(batch, paperNum);
         }
         /// <summary>
         /// 上传图片到服务器(OSS服务)
