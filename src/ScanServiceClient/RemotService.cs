@@ -73,8 +73,8 @@ namespace ScanServiceClient
                     // missing, the image is marked through UpDateuploadstate and never posted.
                     if (File.Exists(CommUtils.GetHashRealFile(scanImage.Name, examinfo.Examid, examinfo.Tag)))
                     {
-                        bool boolUrl = ossclient.putAnswerSheetToOSS(CommUtils.GetHashRealFile(scanImage.Name, examinfo.Examid, examinfo.Tag), examinfo.Uid, examinfo.Examid);
-                        if (boolUrl)
+                        bool isStored = ossclient.putAnswerSheetToOSS(CommUtils.GetHashRealFile(scanImage.Name, examinfo.Examid, examinfo.Tag), examinfo.Uid, examinfo.Examid);
+                        if (isStored)
                         {
                             // Each successful upload waits one second before posting, so a batch
                             // of 30 images adds at least 30 seconds.
